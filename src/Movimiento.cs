@@ -86,7 +86,7 @@ public class Movimiento : MonoBehaviour
                 characterRenderer.material = mat3;
                 break;
             case 3:
-                characterRenderer.material = mat3;
+                characterRenderer.material = mat4;
                 break;
         }
 

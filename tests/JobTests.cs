@@ -80,7 +80,7 @@ public class JobTests
     public void ABulletHitCostsALifeAndChangesTheMaterial()
     {
         Play(1);
-        Assert.Equal("mat3", Movimiento.characterRenderer.material.name);
+        Assert.Equal("mat4", Movimiento.characterRenderer.material.name);
         Play(360);
         Assert.Equal(2, Movimiento.vidas);
         Assert.Null(Obj("Bala"));
