@@ -110,8 +110,12 @@ public class Movimiento : MonoBehaviour
         float x = Input.GetAxis("Horizontal");
         //movimiento suave y gravedad
         direction.x = x * velocidad;
-        // Gravity keeps adding to the vertical speed with no floor or reset on landing, except
-        // when a jump replaces it.
+        // Gravity keeps adding to the vertical speed while in the air; on the ground the fall speed
+        // is reset to a small push that keeps the player on the floor.
+        if (isGrounded && direction.y < 0)
+        {
+            direction.y = -2;
+        }
         direction.y += gravedad * Time.deltaTime;
 
 

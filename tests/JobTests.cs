@@ -42,6 +42,9 @@ public class JobTests
         Play(60, KeyCode.D);
         Assert.Equal(Movimiento.velocidad, Player.position.x, 0.01);
         Assert.Equal(0, Player.position.y, 0.01);
+        Play(300);
+        Play(150, KeyCode.A);
+        Assert.True(Player.position.y > -2);
     }
 
     [Fact]
