@@ -34,7 +34,7 @@ public static class Level
         movimiento.PisoCapa = 1 << piso.layer;
         movimiento.maxDashTime = 1;
         movimiento.dashSpeed = 30;
-        movimiento.dashStoppingSpeed = 0.1f;
+        movimiento.dashStoppingSpeed = 6;
         movimiento.particulasDash = Prefab("ParticulasDash");
         jugador.AddComponent<SaludJugador>().vidas = 3;
         jugador.AddComponent<AudioSource>();

@@ -174,13 +174,12 @@ public class Movimiento : MonoBehaviour
 
             StartCoroutine(DelayAction());
         }
-        // The dash length is counted in frames, not time: it lasts maxDashTime / dashStoppingSpeed
-        // frames, so its length depends on the frame rate.
+        // The dash lasts maxDashTime / dashStoppingSpeed seconds, whatever the frame rate.
         if (currentDashTime < maxDashTime)
         {
 
             moveDirection = new Vector3(dashSpeed, 0, 0);
-            currentDashTime += dashStoppingSpeed;
+            currentDashTime += dashStoppingSpeed * Time.deltaTime;
         }
         else
         {

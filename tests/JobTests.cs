@@ -77,6 +77,9 @@ public class JobTests
         Play(10, KeyCode.S);
         Assert.Equal(x - 10, Player.position.x, 0.01);
         Assert.Equal(2, SceneManager.liveObjects.Count(o => o.name == "ParticulasDash"));
+        Play(60);
+        for (int i = 0; i < 10; i++) SceneManager.RunFrame(1f / 30, KeyCode.S);
+        Assert.Equal(x - 15, Player.position.x, 0.01);
     }
 
     [Fact]
