@@ -231,9 +231,8 @@ public class Movimiento : MonoBehaviour
             direction.y = fuerzasalto;
             velocidad = 0;
             gravedad = 0;
-            // This sets the acid flag, so an acid coroutine already waiting will still take a
-            // life.
-            dentrodelacido = true;
+            // This clears the acid flag, so an acid coroutine already waiting takes no life.
+            dentrodelacido = false;
             StartCoroutine(Esperacuracion());
             // Every heal pickup also becomes the new respawn point.
             respawn.setRespawn();
