@@ -40,8 +40,10 @@ public class DisparoEnemigo : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-        // Any collider leaving clears the flag, not only the player.
-        inicio = false;
+        if (other.gameObject.tag == "Player")
+        {
+            inicio = false;
+        }
     }
 
     IEnumerator DelayTime()
