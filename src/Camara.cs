@@ -33,7 +33,7 @@ public class Camara : MonoBehaviour
             camara = 2;
             bol = true;
             cameraoffsetJugador = transform.position - targetObject.transform.position;
-            cameraoffset = new Vector3(cameraoffsetJugador.x, cameraoffsetJugador.y + 2, cameraoffsetJugador.z + -10);
+            cameraoffset = new Vector3(cameraoffsetJugador.x, cameraoffsetJugador.y + 2, cameraoffsetJugador.z - 10);
         }
 
         if (player.finjuego)
