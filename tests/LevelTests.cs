@@ -1,14 +1,14 @@
-// One test a job, through the level that the example plays. The engine stand-in is static: the tests of this one
-// class run one at a time, each on a new scene.
+// One test for each thing the scripts do, through the level that the example plays. The engine stand-in is static:
+// the tests of this one class run one at a time, each on a new scene.
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class JobTests
+public class LevelTests
 {
-    public JobTests()
+    public LevelTests()
     {
         // In the engine a destroyed manager reads as null in the next scene; the stand-in has no such compare.
         typeof(MusicManager).GetField("manager", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
