@@ -1,4 +1,4 @@
-// The start: loads the level and plays it from standard input, a line at a time. "N KEY KEY ..." holds those keys
+// Loads the level and plays it from standard input, a line at a time. "N KEY KEY ..." holds those keys
 // (Space, A, D, W, S, Escape) for N frames of 1/60 s; "N" alone runs N frames with no key. It ends at the end of
 // input or when a script calls Application.Quit.
 using System;
